@@ -30,11 +30,11 @@ public sealed class Plugin : BaseUnityPlugin {
     /// Acts only on the local player's effect.
     /// </summary>
     static void UpdateRadius(object __instance){ var p=instance; if(p==null) return; var lp=p.localPlayer.GetValue(null); if(lp==null||p.owner.GetValue(__instance)!=lp) return; p.Apply(p.ball.GetValue(__instance) as GameObject); }
-    void Apply(GameObject effect){
+    void Apply(GameObject newBall){
         // A new ball first restores the previous one, then records each force field's original
         // endRange, inactive children included. Originals are captured only once per ball, so
         // later writes never overwrite them.
-        if(effect!=currentBall){ Restore(); currentBall=effect; if(effect!=null) foreach(var f in effect.GetComponentsInChildren<ParticleSystemForceField>(true)) defaults[f]=f.endRange; }
+        if(newBall!=currentBall){ Restore(); currentBall=newBall; if(newBall!=null) foreach(var f in newBall.GetComponentsInChildren<ParticleSystemForceField>(true)) defaults[f]=f.endRange; }
         // When disabled, the recorded original is written back. Destroyed fields compare equal to
         // null and are skipped. Writing only on change avoids a store every update.
         foreach(var pair in defaults) if(pair.Key!=null){ float target=active.Value?radius.Value:pair.Value; if(!Mathf.Approximately(pair.Key.endRange,target)) pair.Key.endRange=target; }
